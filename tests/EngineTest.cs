@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -31,6 +32,45 @@ public abstract class EngineTest
     protected static GameObject Obj(params Type[] types)
     {
         return new GameObject("Test", types);
+    }
+
+    // Adds the script to an inactive object, lets setup set its inspector fields, gives every empty
+    // GameObject field an object with the usual components and every empty UI field its widget, then
+    // activates the object as a loading scene would (Awake runs; Start runs on the next frame).
+    protected static T Make<T>(Action<T> setup = null) where T : MonoBehaviour
+    {
+        var host = Widget();
+        host.SetActive(false);
+        var script = host.AddComponent<T>();
+        setup?.Invoke(script);
+        foreach (var field in typeof(T).GetFields())
+        {
+            if (field.GetValue(script) == null && field.FieldType == typeof(GameObject))
+            {
+                field.SetValue(script, Widget());
+            }
+            else if (field.GetValue(script) == null && field.FieldType.IsSubclassOf(typeof(Behaviour)) && !field.FieldType.IsSubclassOf(typeof(MonoBehaviour)))
+            {
+                field.SetValue(script, Obj(field.FieldType).GetComponent<Behaviour>());
+            }
+        }
+        script.gameObject.SetActive(true);
+        return script;
+    }
+
+    protected static GameObject Widget()
+    {
+        return Obj(typeof(RectTransform), typeof(Text), typeof(Image), typeof(Slider), typeof(Button), typeof(AudioSource), typeof(Animation), typeof(BoxCollider), typeof(GUITexture), typeof(Light));
+    }
+
+    protected static string Log(Action action)
+    {
+        var output = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        action();
+        Console.SetOut(output);
+        return log.ToString();
     }
 
     protected static Text Label()
