@@ -73,6 +73,21 @@ public abstract class EngineTest
         return log.ToString();
     }
 
+    protected static AdsManager Ads()
+    {
+        return Obj(typeof(AdsManager)).GetComponent<AdsManager>();
+    }
+
+    protected static Text[] Labels(int count)
+    {
+        var labels = new Text[count];
+        for (int i = 0; i < count; i++)
+        {
+            labels[i] = Label();
+        }
+        return labels;
+    }
+
     protected static Text Label()
     {
         return Obj(typeof(Text)).GetComponent<Text>();

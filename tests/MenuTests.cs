@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -16,13 +15,13 @@ public class MenuTests : EngineTest
 
     static IdiomaMenu Language()
     {
-        return Make<IdiomaMenu>(l => l.Textos = Enumerable.Range(0, 27).Select(i => Label()).ToArray());
+        return Make<IdiomaMenu>(l => l.Textos = Labels(27));
     }
 
     [Fact]
     public void MenuNavigatesPanelsLinksAdsQuitAndStart()
     {
-        var ads = Obj(typeof(AdsManager)).GetComponent<AdsManager>();
+        var ads = Ads();
         var m = Menu();
         Engine.Frame(0.1f);
         Assert.True(m.Opcoes.activeSelf);
