@@ -35,8 +35,8 @@ public abstract class EngineTest
     }
 
     // Adds the script to an inactive object, lets setup set its inspector fields, gives every empty
-    // GameObject field an object with the usual components and every empty UI field its widget, then
-    // activates the object as a loading scene would (Awake runs; Start runs on the next frame).
+    // GameObject field a hidden object with the usual components and every empty UI field its widget,
+    // then activates the object as a loading scene would (Awake runs; Start runs on the next frame).
     protected static T Make<T>(Action<T> setup = null) where T : MonoBehaviour
     {
         var host = Widget();
@@ -47,7 +47,9 @@ public abstract class EngineTest
         {
             if (field.GetValue(script) == null && field.FieldType == typeof(GameObject))
             {
-                field.SetValue(script, Widget());
+                var widget = Widget();
+                widget.SetActive(false);
+                field.SetValue(script, widget);
             }
             else if (field.GetValue(script) == null && field.FieldType.IsSubclassOf(typeof(Behaviour)) && !field.FieldType.IsSubclassOf(typeof(MonoBehaviour)))
             {

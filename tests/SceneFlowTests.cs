@@ -77,7 +77,6 @@ public class SceneFlowTests : EngineTest
         Engine.Frame(0.1f);
         Assert.Same(intro.Hb1Ing, intro.HbImage1.GetComponent<Image>().sprite);
         intro.ProximaC();
-        intro.Caregamento.SetActive(false);
         Run(5, 0.5f);
         Assert.True(intro.Caregamento.activeSelf);
         Assert.Equal(0, Scene);
@@ -102,6 +101,8 @@ public class SceneFlowTests : EngineTest
     {
         var ads = Ads();
         var p = Make<Pausar>();
+        p.Principal.SetActive(true);
+        p.JoyTouch.SetActive(true);
         var sound = p.GetComponent<AudioSource>();
         sound.clip = Clip(1);
         sound.Play();
