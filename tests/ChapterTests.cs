@@ -4,17 +4,6 @@ using Xunit;
 
 public class ChapterTests : EngineTest
 {
-    static T Sounded<T>(System.Action<T> setup = null) where T : MonoBehaviour
-    {
-        return Make<T>(t => { t.GetComponent<AudioSource>().clip = Clip(1); setup?.Invoke(t); });
-    }
-
-    static void Enter(Component trigger, string message = "OnTriggerEnter")
-    {
-        trigger.gameObject.SendMessage(message);
-        Engine.Frame(0.1f);
-    }
-
     static void LoadsFourAfterTheSound(int salveNum)
     {
         Assert.Equal(salveNum, PlayerPrefs.GetInt("SalveNum"));
@@ -22,11 +11,6 @@ public class ChapterTests : EngineTest
         Assert.Equal(0, Scene);
         Run(4);
         Assert.Equal(4, Scene);
-    }
-
-    static GameObject[] One()
-    {
-        return new[] { Widget() };
     }
 
     [Fact]

@@ -22,6 +22,7 @@ public abstract class EngineTest
         AudioListener.volume = 1;
         AudioListener.pause = false;
         UnityEngine.Random.InitState(1);
+        Cadeiras.Ativar = false;
     }
 
     protected static int Scene
@@ -60,6 +61,11 @@ public abstract class EngineTest
         return script;
     }
 
+    protected static T Sounded<T>(Action<T> setup = null) where T : MonoBehaviour
+    {
+        return Make<T>(t => { t.GetComponent<AudioSource>().clip = Clip(1); setup?.Invoke(t); });
+    }
+
     protected static GameObject Widget()
     {
         return Obj(typeof(RectTransform), typeof(Text), typeof(Image), typeof(Slider), typeof(Button), typeof(AudioSource), typeof(Animation), typeof(BoxCollider), typeof(GUITexture), typeof(Light));
@@ -88,6 +94,17 @@ public abstract class EngineTest
             labels[i] = Label();
         }
         return labels;
+    }
+
+    protected static GameObject[] One()
+    {
+        return new[] { Widget() };
+    }
+
+    protected static void Enter(Component trigger, string message = "OnTriggerEnter")
+    {
+        trigger.gameObject.SendMessage(message);
+        Engine.Frame(0.1f);
     }
 
     protected static Text Label()
