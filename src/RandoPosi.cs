@@ -14,7 +14,7 @@ public class RandoPosi : MonoBehaviour
         // least as long as posi.
         if (tempo < 1.5f)
         {
-            value = Random.Range(0, posi.Length - 1);
+            value = Random.Range(0, posi.Length);
             tempo += Time.deltaTime;
         } else
         {

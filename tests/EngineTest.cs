@@ -23,6 +23,8 @@ public abstract class EngineTest
         AudioListener.pause = false;
         UnityEngine.Random.InitState(1);
         Cadeiras.Ativar = false;
+        CAMERAMOV.correndo = false;
+        Screen.SetResolution(1920, 1080, true);
     }
 
     protected static int Scene
