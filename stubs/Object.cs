@@ -205,7 +205,6 @@ namespace UnityEngine
         public Quaternion localRotation
         {
             get { return parent is null ? rotation : Quaternion.Multiply(Quaternion.Inverse(parent.rotation), rotation); }
-            set { rotation = parent is null ? value : Quaternion.Multiply(parent.rotation, value); }
         }
 
         // Turns by Euler degrees in local space.

@@ -17,16 +17,11 @@ namespace UnityEngine.UI
         public bool raycastTarget { get; set; } = true;
     }
 
-    // value stays within minValue..maxValue; normalizedValue maps that range to 0..1.
+    // value stays within 0..maxValue (1 unless set); normalizedValue maps that range to 0..1.
     public class Slider : Behaviour
     {
-        float min, max = 1f, current;
-
-        public float minValue
-        {
-            get { return min; }
-            set { min = value; this.value = current; }
-        }
+        const float min = 0f;
+        float max = 1f, current;
 
         public float maxValue
         {
