@@ -38,8 +38,8 @@ public abstract class EngineTest
     }
 
     // Adds the script to an inactive object, lets setup set its inspector fields, gives every empty
-    // GameObject field a hidden object with the usual components and every empty UI field its widget,
-    // then activates the object as a loading scene would (Awake runs; Start runs on the next frame).
+    // GameObject field a hidden object with the usual components and every empty built-in component
+    // field an object holding one, then activates the object as a loading scene would (Awake runs; Start runs on the next frame).
     protected static T Make<T>(Action<T> setup = null) where T : MonoBehaviour
     {
         var host = Widget();
