@@ -2,6 +2,7 @@
 // The host runs one frame at a time with Frame and presses a key for the next frame with Press.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -54,7 +55,6 @@ namespace UnityEngine
                     Call(b, "Update");
                 }
             }
-            Sweep();
             foreach (var d in delayed.ToArray())
             {
                 delayed.Remove(d);
@@ -91,9 +91,9 @@ namespace UnityEngine
             Input.down.Clear();
         }
 
-        static List<MonoBehaviour> Running()
+        static MonoBehaviour[] Running()
         {
-            return components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c);
+            return components.OfType<MonoBehaviour>().ToArray();
         }
 
         static bool Runs(MonoBehaviour b)
