@@ -7,10 +7,15 @@ public class Cadeiras : MonoBehaviour
 {
     float tempo;
     /// <summary>
-    /// Static and shared by every chair script. Nothing shown sets it back to false, so it stays
-    /// true across scene loads.
+    /// Static and shared by every chair script. Reset on each scene load so the chairs spin
+    /// again.
     /// </summary>
     public static bool Ativar = false;
+
+    private void Awake()
+    {
+        Ativar = false;
+    }
 
     // Update is called once per frame
     void Update()

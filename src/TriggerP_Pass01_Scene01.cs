@@ -83,8 +83,9 @@ public class TriggerP_Pass01_Scene01 : MonoBehaviour
     {
         // Gati keeps the button toggling only once per trigger enter or exit instead of every
         // frame.
-        if (ATV && Gati)
+        if (ATV && (Gati || Msg.activeSelf))
         {
+            Msg.SetActive(false);
             BtnEntrarCS.SetActive(true);
             Gati = false;
         }
@@ -121,8 +122,8 @@ public class TriggerP_Pass01_Scene01 : MonoBehaviour
             }
         }
 
-        // Same edge guard as EntrarMsg; both share Gati, so switching modes while inside keeps the
-        // current state.
+        // Same edge guard as EntrarMsg; both share Gati. A hint still shown when the mode switches
+        // is swapped for the Enter button by EntrarMsg.
         if (ATV && Gati)
         {
             Msg.SetActive(true);

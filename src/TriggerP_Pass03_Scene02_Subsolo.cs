@@ -83,6 +83,7 @@ public class TriggerP_Pass03_Scene02_Subsolo : MonoBehaviour
     {
         // Saves SalveNum 4 before the transition starts.
         PlayerPrefs.SetInt("SalveNum", 4);
+        SoundDoor.Audio.Play();
         SoundDoor.Play = true;
     }
 

@@ -24,11 +24,11 @@ public class ChapterTests : EngineTest
         Enter(door);
         Assert.True(door.Msg.activeSelf);
         Assert.Equal("Encontre a chave para entrar na casa!", door.Msg.GetComponent<Text>().text);
-        TriggerP_Pass01_Scene01.Chave = true;
-        Engine.Frame(0.1f);
-        Assert.Equal("Você precisa ligar a energia da casa.", door.Msg.GetComponent<Text>().text);
         Enter(door, "OnTriggerExit");
         Assert.False(door.Msg.activeSelf);
+        TriggerP_Pass01_Scene01.Chave = true;
+        Enter(door);
+        Assert.Equal("Você precisa ligar a energia da casa.", door.Msg.GetComponent<Text>().text);
 
         Enter(panel);
         Assert.True(panel.button.activeSelf);
@@ -43,8 +43,7 @@ public class ChapterTests : EngineTest
         Run(12);
         Assert.True(panel == null);
         Assert.True(lamp == null);
-
-        Enter(door);
+        Assert.False(door.Msg.activeSelf);
         Assert.True(door.BtnEntrarCS.activeSelf);
         door.BtnEntrarCS.GetComponent<Button>().onClick.Invoke();
         Assert.Equal(1, PlayerPrefs.GetInt("ContinueSN"));
@@ -100,8 +99,8 @@ public class ChapterTests : EngineTest
     public void CellarPassageNeedsTheKeyThenSavesFour()
     {
         PlayerPrefs.SetInt("SalveNum", 3);
-        var sound = Sounded<SoundDoor>();
         var cellar = Make<TriggerP_Pass03_Scene02_Subsolo>();
+        var sound = Sounded<SoundDoor>();
         Enter(cellar);
         Assert.True(cellar.Msg.activeSelf);
         Enter(cellar, "OnTriggerExit");
@@ -110,6 +109,8 @@ public class ChapterTests : EngineTest
         Assert.True(cellar.Msg == null);
         Assert.True(cellar.ButtonObj.activeSelf);
         cellar.Click();
+        Engine.Frame(0.1f);
+        Assert.True(sound.Screen.activeSelf);
         LoadsFourAfterTheSound(4);
     }
 

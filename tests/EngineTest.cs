@@ -22,7 +22,6 @@ public abstract class EngineTest
         AudioListener.volume = 1;
         AudioListener.pause = false;
         UnityEngine.Random.InitState(1);
-        Cadeiras.Ativar = false;
         CAMERAMOV.correndo = false;
         Screen.SetResolution(1920, 1080, true);
     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -37,6 +38,12 @@ public class ScareTests : EngineTest
         Assert.False(body == null);
         Run(3);
         Assert.True(body == null);
+
+        SceneManager.LoadScene(0);
+        Engine.Frame(0);
+        var again = Make<Cadeiras>();
+        Run(29);
+        Assert.Equal(87f, again.transform.rotation.eulerAngles.y, 2);
     }
 
     [Fact]
