@@ -92,7 +92,7 @@ public abstract class EngineTest
         var labels = new Text[count];
         for (int i = 0; i < count; i++)
         {
-            labels[i] = Label();
+            labels[i] = Obj(typeof(Text)).GetComponent<Text>();
         }
         return labels;
     }
@@ -106,11 +106,6 @@ public abstract class EngineTest
     {
         trigger.gameObject.SendMessage(message);
         Engine.Frame(0.1f);
-    }
-
-    protected static Text Label()
-    {
-        return Obj(typeof(Text)).GetComponent<Text>();
     }
 
     protected static AudioClip Clip(float seconds)
