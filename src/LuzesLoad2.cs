@@ -15,6 +15,7 @@ public class LuzesLoad2 : MonoBehaviour
         if (PlayerPrefs.GetInt("SalveNum") != 3)
         {
             Destroy(Apagada);
+            enabled = false;
             Destroy(this);
         }
         else

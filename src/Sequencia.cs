@@ -14,6 +14,7 @@ public class Sequencia : MonoBehaviour
         if(PlayerPrefs.HasKey("SelectJoy") && PlayerPrefs.GetInt("SelectJoy") == 1)
         {
             GetComponent<Image>().sprite = images[9];
+            enabled = false;
             Destroy(this);
         }
     }

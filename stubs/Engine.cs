@@ -98,7 +98,7 @@ namespace UnityEngine
 
         static bool Runs(MonoBehaviour b)
         {
-            return !b.destroying && b.enabled && b.awoken && b.gameObject.activeInHierarchy;
+            return b.enabled && b.awoken && b.gameObject.activeInHierarchy;
         }
 
         internal static void Awake(GameObject o)
@@ -127,7 +127,7 @@ namespace UnityEngine
             method?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
 
-        // Destroy is deferred: a marked object gets no more messages and goes at the end of the frame.
+        // Destroy is deferred: a marked object still gets this frame's Update and goes at the end of it.
         internal static void Mark(Object obj)
         {
             if (obj is null || obj.gone || obj.destroying)
