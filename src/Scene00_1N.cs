@@ -78,6 +78,8 @@ public class Scene00_1N : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
+            // The held load of scene 6 is let through, or the menu load would wait behind it.
+            Load.allowSceneActivation = true;
             SceneManager.LoadScene(2);
 
             // An advert is attempted only when an AdsManager exists in the scene.

@@ -68,24 +68,33 @@ namespace UnityEngine
                 }
             }
             Sweep();
-            if (load == null && async != null)
+            // A LoadScene waits behind an async load until that one has activated.
+            int? next = null;
+            if (async != null)
             {
                 if (async.progress >= 0.9f && async.allowSceneActivation)
                 {
-                    load = async.scene;
+                    next = async.scene;
+                    async = null;
                 }
-                async.progress = Math.Min(0.9f, async.progress + 0.1f);
+                else
+                {
+                    async.progress = Math.Min(0.9f, async.progress + 0.1f);
+                }
             }
-            if (load != null)
+            else if (load != null)
+            {
+                next = load;
+                load = null;
+            }
+            if (next != null)
             {
                 foreach (var o in objects.ToArray())
                 {
                     Mark(o);
                 }
                 Sweep();
-                scene = load.Value;
-                load = null;
-                async = null;
+                scene = next.Value;
                 delayed.Clear();
             }
             Input.down.Clear();

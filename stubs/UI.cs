@@ -81,7 +81,7 @@ namespace UnityEngine.SceneManagement
     }
 
     // A load takes effect at the end of the frame; an async load rises to 0.9 and holds there while
-    // allowSceneActivation is false.
+    // allowSceneActivation is false, and a LoadScene waits behind it until it has activated.
     public static class SceneManager
     {
         public static void LoadScene(int sceneBuildIndex)

@@ -91,7 +91,7 @@ public class SceneFlowTests : EngineTest
         Make<Scene00_1N>();
         Engine.Frame(0.1f);
         Engine.Press(KeyCode.Escape);
-        Engine.Frame(0.1f);
+        Run(20);
         Assert.Equal(2, Scene);
         Assert.Equal(1, ads.VideosAsked);
     }
