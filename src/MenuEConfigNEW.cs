@@ -74,8 +74,6 @@ public class MenuEConfigNEW : MonoBehaviour
         ColorClickDown.b = 0.195f;
         ColorClickDown.a = 1f;
 
-        //Passo 0
-
         if (PlayerPrefs.GetInt("ContinueSN")==0)
         {
             Iniciar_Continuar.GetComponentInChildren<Text>().text = "Iniciar";
@@ -84,8 +82,6 @@ public class MenuEConfigNEW : MonoBehaviour
         {
             Iniciar_Continuar.GetComponentInChildren<Text>().text = "Continuar";
         }
-
-        //Passo 1
 
         if (PlayerPrefs.HasKey("ConfigVolume") == true)
         {
@@ -152,8 +148,6 @@ public class MenuEConfigNEW : MonoBehaviour
             AltaQualidadeText.color = ColorClickDown;
             QualitySettings.SetQualityLevel(2);
         }
-
-        //Passo 3
 
         Normalize();
     }
