@@ -56,8 +56,7 @@ public class Carregar : MonoBehaviour
     {
         // Precedence makes this progress + (0.1 * loadProgress / 0.9); with progress 0.9 it gives
         // 0.9 + 0.1 = 1.0, filling the bar when Unity holds at 0.9.
-        float P = Scene.progress + 0.1f * loadProgress / 0.9f;
-        return P;
+        return Scene.progress + 0.1f * loadProgress / 0.9f;
     }
 
 

@@ -116,8 +116,7 @@ public class Scene00_1N : MonoBehaviour
     {
         // Rate equals 0.88 of the starting volume per second; e.g. volume 1 drops 0.88 per second
         // for about 1.2 s, leaving near 0.
-        float a = (2.2f * volume) / 2.5f;
-        return a;
+        return (2.2f * volume) / 2.5f;
     }
 
     void TheEnd()
